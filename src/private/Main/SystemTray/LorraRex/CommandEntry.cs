@@ -83,7 +83,7 @@ namespace LorraRex
                     exitCode = new TaskbarControllerCommand().Execute(parameter);
                     break;
                 case "/UninstallDORDALIO":
-                    exitCode = new UninstallLorraRex().Execute(parameter);
+                    exitCode = new UninstallDORDALIOCommand().Execute(parameter);
                     break;
                 case "/PsDrLauncher":
                     exitCode = new PsDrLauncherCommand().Execute(parameter);

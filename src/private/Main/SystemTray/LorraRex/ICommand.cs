@@ -111,7 +111,7 @@ namespace LorraRex
         }
     }
 
-    class UninstallLorraRex : ICommand
+    class UninstallDORDALIOCommand : ICommand
     {
         public int Execute(string parameter)
         {
