@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using LorraRex;
 using Xunit;
 
 namespace LorraRex.Tests

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Security.Cryptography.Pkcs;
 using HP.SupportFramework.Common.Security;
-using LorraRex;
 using Xunit;
 
 namespace LorraRex.Tests
